@@ -39,7 +39,9 @@ namespace ZendeRia.Tools.Translate
         {
             //组件初始化
             InitializeComponent();
-
+            // Mono's NotifyIcon(IContainer) does not join the container, so the icon would outlive
+            // the form and crash the exit; adding it again is a no-op on .NET.
+            this.components.Add(this.notifyIcon1);
 
             //鼠标键盘事件
             mouseHook = new MouseHook();
