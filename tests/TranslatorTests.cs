@@ -216,8 +216,9 @@ namespace ZendeRia.Tools.Translate.Tests
         }
 
         /// <summary>
-        /// Clicks the named button of the next message box, from this thread's message loop, and
-        /// gives back a function telling the answered box's caption (null until then).
+        /// Clicks the named button of the next message box (a form of its own under Mono), from this
+        /// thread's message loop, and gives back a function telling the answered box's caption
+        /// (null until then).
         /// </summary>
         private static Func<string> Answer(string button)
         {
