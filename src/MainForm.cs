@@ -89,8 +89,8 @@ namespace ZendeRia.Tools.Translate
                         TranslateHTTP.Request(new TranslateRequest()
                         {
                             Text = Clipboard.GetText(),
-                            Form = RunTimeData.LanuageCodes[this.cbxForm.SelectedIndex],
-                            To = RunTimeData.LanuageCodes[this.cbxTo.SelectedIndex],
+                            Form = RunTimeData.LanguageCodes[this.cbxForm.SelectedIndex],
+                            To = RunTimeData.LanguageCodes[this.cbxTo.SelectedIndex],
                             OnRes = (req, text) =>
                             {
                                 this.DetermineCall(() =>
@@ -116,15 +116,15 @@ namespace ZendeRia.Tools.Translate
             popupConfig = new PopupConfig();
 
 
-            this.cbxForm.Items.AddRange(RunTimeData.LanuageTypes);
-            this.cbxTo.Items.AddRange(RunTimeData.LanuageTypes);
-            // These indexes assume RunTimeData.LanuageTypes has at least three entries; each index
-            // also selects the code from LanuageCodes, so both arrays must stay in the same order.
+            this.cbxForm.Items.AddRange(RunTimeData.LanguageTypes);
+            this.cbxTo.Items.AddRange(RunTimeData.LanguageTypes);
+            // These indexes assume RunTimeData.LanguageTypes has at least three entries; each index
+            // also selects the code from LanguageCodes, so both arrays must stay in the same order.
             this.cbxForm.SelectedIndex = 2;
             this.cbxTo.SelectedIndex = 0;
 
             EventHandler eh = (s, e) => {
-                this.notifyIcon1.ShowBalloonTip(1000, "快捷翻译", string.Format("当前:{0}->{1}",RunTimeData.LanuageTypes[this.cbxForm.SelectedIndex],RunTimeData.LanuageTypes[this.cbxTo.SelectedIndex]),ToolTipIcon.Info);
+                this.notifyIcon1.ShowBalloonTip(1000, "快捷翻译", string.Format("当前:{0}->{1}",RunTimeData.LanguageTypes[this.cbxForm.SelectedIndex],RunTimeData.LanguageTypes[this.cbxTo.SelectedIndex]),ToolTipIcon.Info);
             };
             this.cbxForm.SelectedIndexChanged += eh;
             this.cbxTo.SelectedIndexChanged += eh;
@@ -168,7 +168,7 @@ namespace ZendeRia.Tools.Translate
                 this.mouseHook.Start();
                 this.keyboardHook.Start();
                 this.btnQuick.Text = "关闭快捷翻译";
-                this.notifyIcon1.ShowBalloonTip(1000, "快捷翻译", string.Format("已开启快捷翻译，选中要翻译的文本再按F2翻译 \r\n当前:{0}->{1}", RunTimeData.LanuageTypes[this.cbxForm.SelectedIndex],RunTimeData.LanuageTypes[this.cbxTo.SelectedIndex]), ToolTipIcon.Info);
+                this.notifyIcon1.ShowBalloonTip(1000, "快捷翻译", string.Format("已开启快捷翻译，选中要翻译的文本再按F2翻译 \r\n当前:{0}->{1}", RunTimeData.LanguageTypes[this.cbxForm.SelectedIndex],RunTimeData.LanguageTypes[this.cbxTo.SelectedIndex]), ToolTipIcon.Info);
             }
             else
             {
@@ -192,7 +192,7 @@ namespace ZendeRia.Tools.Translate
         }
         void BtnTranslate_Click(object sender, EventArgs e)
         {
-            TranslateHTTP.Request(new TranslateRequest() { Text = this.txtBoxForm.Text, Form = RunTimeData.LanuageCodes[this.cbxForm.SelectedIndex], To = RunTimeData.LanuageCodes[this.cbxTo.SelectedIndex], OnRes = (req, text) =>
+            TranslateHTTP.Request(new TranslateRequest() { Text = this.txtBoxForm.Text, Form = RunTimeData.LanguageCodes[this.cbxForm.SelectedIndex], To = RunTimeData.LanguageCodes[this.cbxTo.SelectedIndex], OnRes = (req, text) =>
             {
                 DetermineCall(() =>
                 {

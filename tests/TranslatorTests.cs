@@ -31,8 +31,8 @@ namespace ZendeRia.Tools.Translate.Tests
             {
                 var from = Find<ComboBox>(form, "cbxForm");
                 var to = Find<ComboBox>(form, "cbxTo");
-                Assert.Equal(RunTimeData.LanuageTypes, from.Items.Cast<string>());
-                Assert.Equal(RunTimeData.LanuageTypes, to.Items.Cast<string>());
+                Assert.Equal(RunTimeData.LanguageTypes, from.Items.Cast<string>());
+                Assert.Equal(RunTimeData.LanguageTypes, to.Items.Cast<string>());
                 Assert.Equal(14, to.Items.Count);
                 Assert.Equal("英语->中文(简体)", from.Text + "->" + to.Text);
 

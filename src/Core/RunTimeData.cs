@@ -7,9 +7,9 @@ namespace ZendeRia.Tools.Translate.Core
         /// </summary>
         public static void Init()
         {
-            // Parallel to LanuageCodes: entry i names the language whose code is LanuageCodes[i],
+            // Parallel to LanguageCodes: entry i names the language whose code is LanguageCodes[i],
             // so reorder both together.
-            LanuageTypes = new string[] {
+            LanguageTypes = new string[] {
             "中文(简体)",
             "中文(繁体)",
             "英语",
@@ -25,7 +25,7 @@ namespace ZendeRia.Tools.Translate.Core
             "希腊语",
             "意大利语"
         };
-            LanuageCodes = new string[] {
+            LanguageCodes = new string[] {
             "zh-CN",
             "zh-TW",
             "en" ,
@@ -45,9 +45,9 @@ namespace ZendeRia.Tools.Translate.Core
         }
 
 
-        public static string[] LanuageTypes { get; private set; }
+        public static string[] LanguageTypes { get; private set; }
 
-        public static string[] LanuageCodes { get; private set; }
+        public static string[] LanguageCodes { get; private set; }
 
         public static System.Net.CookieContainer Cookies = null;
     }
