@@ -17,12 +17,12 @@ namespace ZendeRia.Tools.Translate
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
-            this.txtBoxForm = new System.Windows.Forms.RichTextBox();
+            this.txtBoxFrom = new System.Windows.Forms.RichTextBox();
             this.WebBoxTo = new System.Windows.Forms.WebBrowser();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.btnQuick = new System.Windows.Forms.Button();
             this.BtnTranslate = new System.Windows.Forms.Button();
-            this.cbxForm = new System.Windows.Forms.ComboBox();
+            this.cbxFrom = new System.Windows.Forms.ComboBox();
             this.cbxTo = new System.Windows.Forms.ComboBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.splitter1 = new System.Windows.Forms.Splitter();
@@ -31,15 +31,15 @@ namespace ZendeRia.Tools.Translate
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // txtBoxForm
+            // txtBoxFrom
             // 
-            this.txtBoxForm.Dock = System.Windows.Forms.DockStyle.Left;
-            this.txtBoxForm.Location = new System.Drawing.Point(0, 0);
-            this.txtBoxForm.Name = "txtBoxForm";
-            this.txtBoxForm.Size = new System.Drawing.Size(351, 328);
-            this.txtBoxForm.TabIndex = 0;
-            this.txtBoxForm.Text = "";
-            this.txtBoxForm.TextChanged += new System.EventHandler(this.txtBoxForm_TextChanged);
+            this.txtBoxFrom.Dock = System.Windows.Forms.DockStyle.Left;
+            this.txtBoxFrom.Location = new System.Drawing.Point(0, 0);
+            this.txtBoxFrom.Name = "txtBoxFrom";
+            this.txtBoxFrom.Size = new System.Drawing.Size(351, 328);
+            this.txtBoxFrom.TabIndex = 0;
+            this.txtBoxFrom.Text = "";
+            this.txtBoxFrom.TextChanged += new System.EventHandler(this.txtBoxFrom_TextChanged);
             // 
             // WebBoxTo
             // 
@@ -73,14 +73,14 @@ namespace ZendeRia.Tools.Translate
             this.BtnTranslate.UseVisualStyleBackColor = true;
             this.BtnTranslate.Click += new System.EventHandler(this.BtnTranslate_Click);
             // 
-            // cbxForm
+            // cbxFrom
             // 
-            this.cbxForm.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbxForm.FormattingEnabled = true;
-            this.cbxForm.Location = new System.Drawing.Point(8, 12);
-            this.cbxForm.Name = "cbxForm";
-            this.cbxForm.Size = new System.Drawing.Size(101, 20);
-            this.cbxForm.TabIndex = 5;
+            this.cbxFrom.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxFrom.FormattingEnabled = true;
+            this.cbxFrom.Location = new System.Drawing.Point(8, 12);
+            this.cbxFrom.Name = "cbxFrom";
+            this.cbxFrom.Size = new System.Drawing.Size(101, 20);
+            this.cbxFrom.TabIndex = 5;
             // 
             // cbxTo
             // 
@@ -95,7 +95,7 @@ namespace ZendeRia.Tools.Translate
             // 
             this.panel1.Controls.Add(this.WebBoxTo);
             this.panel1.Controls.Add(this.splitter1);
-            this.panel1.Controls.Add(this.txtBoxForm);
+            this.panel1.Controls.Add(this.txtBoxFrom);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel1.Location = new System.Drawing.Point(6, 40);
             this.panel1.Name = "panel1";
@@ -141,7 +141,7 @@ namespace ZendeRia.Tools.Translate
             this.Controls.Add(this.lbltext);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.cbxTo);
-            this.Controls.Add(this.cbxForm);
+            this.Controls.Add(this.cbxFrom);
             this.Controls.Add(this.BtnTranslate);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "MainForm";
@@ -153,12 +153,12 @@ namespace ZendeRia.Tools.Translate
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.RichTextBox txtBoxForm;
+        private System.Windows.Forms.RichTextBox txtBoxFrom;
         private System.Windows.Forms.WebBrowser WebBoxTo;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.Button btnQuick;
         private System.Windows.Forms.Button BtnTranslate;
-        private System.Windows.Forms.ComboBox cbxForm;
+        private System.Windows.Forms.ComboBox cbxFrom;
         private System.Windows.Forms.ComboBox cbxTo;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Splitter splitter1;

@@ -89,7 +89,7 @@ namespace ZendeRia.Tools.Translate
                         TranslateHTTP.Request(new TranslateRequest()
                         {
                             Text = Clipboard.GetText(),
-                            Form = RunTimeData.LanguageCodes[this.cbxForm.SelectedIndex],
+                            From = RunTimeData.LanguageCodes[this.cbxFrom.SelectedIndex],
                             To = RunTimeData.LanguageCodes[this.cbxTo.SelectedIndex],
                             OnRes = (req, text) =>
                             {
@@ -116,17 +116,17 @@ namespace ZendeRia.Tools.Translate
             popupConfig = new PopupConfig();
 
 
-            this.cbxForm.Items.AddRange(RunTimeData.LanguageTypes);
+            this.cbxFrom.Items.AddRange(RunTimeData.LanguageTypes);
             this.cbxTo.Items.AddRange(RunTimeData.LanguageTypes);
             // These indexes assume RunTimeData.LanguageTypes has at least three entries; each index
             // also selects the code from LanguageCodes, so both arrays must stay in the same order.
-            this.cbxForm.SelectedIndex = 2;
+            this.cbxFrom.SelectedIndex = 2;
             this.cbxTo.SelectedIndex = 0;
 
             EventHandler eh = (s, e) => {
-                this.notifyIcon1.ShowBalloonTip(1000, "快捷翻译", string.Format("当前:{0}->{1}",RunTimeData.LanguageTypes[this.cbxForm.SelectedIndex],RunTimeData.LanguageTypes[this.cbxTo.SelectedIndex]),ToolTipIcon.Info);
+                this.notifyIcon1.ShowBalloonTip(1000, "快捷翻译", string.Format("当前:{0}->{1}",RunTimeData.LanguageTypes[this.cbxFrom.SelectedIndex],RunTimeData.LanguageTypes[this.cbxTo.SelectedIndex]),ToolTipIcon.Info);
             };
-            this.cbxForm.SelectedIndexChanged += eh;
+            this.cbxFrom.SelectedIndexChanged += eh;
             this.cbxTo.SelectedIndexChanged += eh;
 
         }
@@ -168,7 +168,7 @@ namespace ZendeRia.Tools.Translate
                 this.mouseHook.Start();
                 this.keyboardHook.Start();
                 this.btnQuick.Text = "关闭快捷翻译";
-                this.notifyIcon1.ShowBalloonTip(1000, "快捷翻译", string.Format("已开启快捷翻译，选中要翻译的文本再按F2翻译 \r\n当前:{0}->{1}", RunTimeData.LanguageTypes[this.cbxForm.SelectedIndex],RunTimeData.LanguageTypes[this.cbxTo.SelectedIndex]), ToolTipIcon.Info);
+                this.notifyIcon1.ShowBalloonTip(1000, "快捷翻译", string.Format("已开启快捷翻译，选中要翻译的文本再按F2翻译 \r\n当前:{0}->{1}", RunTimeData.LanguageTypes[this.cbxFrom.SelectedIndex],RunTimeData.LanguageTypes[this.cbxTo.SelectedIndex]), ToolTipIcon.Info);
             }
             else
             {
@@ -186,13 +186,13 @@ namespace ZendeRia.Tools.Translate
             }
         }
 
-        private void txtBoxForm_TextChanged(object sender, EventArgs e)
+        private void txtBoxFrom_TextChanged(object sender, EventArgs e)
         {
 
         }
         void BtnTranslate_Click(object sender, EventArgs e)
         {
-            TranslateHTTP.Request(new TranslateRequest() { Text = this.txtBoxForm.Text, Form = RunTimeData.LanguageCodes[this.cbxForm.SelectedIndex], To = RunTimeData.LanguageCodes[this.cbxTo.SelectedIndex], OnRes = (req, text) =>
+            TranslateHTTP.Request(new TranslateRequest() { Text = this.txtBoxFrom.Text, From = RunTimeData.LanguageCodes[this.cbxFrom.SelectedIndex], To = RunTimeData.LanguageCodes[this.cbxTo.SelectedIndex], OnRes = (req, text) =>
             {
                 DetermineCall(() =>
                 {

@@ -29,14 +29,14 @@ namespace ZendeRia.Tools.Translate.Tests
         {
             using (var form = NewForm())
             {
-                var from = Find<ComboBox>(form, "cbxForm");
+                var from = Find<ComboBox>(form, "cbxFrom");
                 var to = Find<ComboBox>(form, "cbxTo");
                 Assert.Equal(RunTimeData.LanguageTypes, from.Items.Cast<string>());
                 Assert.Equal(RunTimeData.LanguageTypes, to.Items.Cast<string>());
                 Assert.Equal(14, to.Items.Count);
                 Assert.Equal("英语->中文(简体)", from.Text + "->" + to.Text);
 
-                Find<RichTextBox>(form, "txtBoxForm").Text = "hello\nworld";
+                Find<RichTextBox>(form, "txtBoxFrom").Text = "hello\nworld";
                 Find<Button>(form, "BtnTranslate").PerformClick();
                 Assert.True(PumpUntil(() => server.Log.Any(l => l.Contains("&sl=en&tl=zh-CN&ie=UTF-8&text=hello%0aworld "))));
                 // Mono's WebBrowser keeps no text, so the pane is only given time to take the reply.
@@ -86,7 +86,7 @@ namespace ZendeRia.Tools.Translate.Tests
         {
             using (var form = NewForm())
             {
-                Find<ComboBox>(form, "cbxForm").SelectedIndex = 3;
+                Find<ComboBox>(form, "cbxFrom").SelectedIndex = 3;
                 Assert.NotNull(OpenForm(f => f.Text == "当前:日语->中文(简体)"));
                 Find<ComboBox>(form, "cbxTo").SelectedIndex = 2;
                 Assert.NotNull(OpenForm(f => f.Text == "当前:日语->英语"));
@@ -122,7 +122,7 @@ namespace ZendeRia.Tools.Translate.Tests
             {
                 var caption = Answer("OK");
                 string result = null;
-                TranslateHTTP.Request(new TranslateRequest() { Text = "x", Form = "en", To = "zh-CN", OnRes = (req, text) => result = text });
+                TranslateHTTP.Request(new TranslateRequest() { Text = "x", From = "en", To = "zh-CN", OnRes = (req, text) => result = text });
                 Assert.True(PumpUntil(() => caption() != null));
                 Assert.Equal("翻译失败", caption());
                 PumpUntil(() => false, 300);
@@ -144,7 +144,7 @@ namespace ZendeRia.Tools.Translate.Tests
             try
             {
                 string result = null;
-                TranslateHTTP.Request(new TranslateRequest() { Text = "hello\nworld", Form = "en", To = "zh-CN", OnRes = (req, text) => result = text });
+                TranslateHTTP.Request(new TranslateRequest() { Text = "hello\nworld", From = "en", To = "zh-CN", OnRes = (req, text) => result = text });
                 Assert.True(PumpUntil(() => result != null));
                 Assert.Equal("你好\\n世界", result);
             }

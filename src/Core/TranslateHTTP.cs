@@ -13,7 +13,7 @@ namespace ZendeRia.Tools.Translate.Core
             {
                 OperationName = "翻译",
                 Method = "GET",
-                Url = String.Format("http://translate.google.com.hk/translate_a/t?client=t&hl={0}&sl={1}&tl={0}&ie=UTF-8&text={2}", request.To, request.Form, HttpUtility.UrlEncode(request.Text)),
+                Url = String.Format("http://translate.google.com.hk/translate_a/t?client=t&hl={0}&sl={1}&tl={0}&ie=UTF-8&text={2}", request.To, request.From, HttpUtility.UrlEncode(request.Text)),
                 Referer = "http://translate.google.com.hk/",
                 OnHtml = (req, uri, html) =>
                  {
@@ -52,7 +52,7 @@ namespace ZendeRia.Tools.Translate.Core
     {
         public Action<TranslateRequest, string> OnRes { get; set; }
         public string Text = "'";
-        public string Form = "";
+        public string From = "";
         public string To = "";
     }
 
