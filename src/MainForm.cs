@@ -154,7 +154,7 @@ namespace ZendeRia.Tools.Translate
 
             // The popup is created with the shared config and not kept; every call changes that
             // same config object.
-            PopupForm popup = new PopupForm(popupConfig);
+            new PopupForm(popupConfig);
         }
 
         //启动快捷翻译

@@ -26,7 +26,7 @@ namespace ZendeRia.Tools.Translate.Core
                     web.Referer = request.Referer;
                     if (RunTimeData.Cookies == null) RunTimeData.Cookies = new CookieContainer();
                     web.CookieContainer = RunTimeData.Cookies;
-                    using (var response = (HttpWebResponse)web.GetResponse())
+                    using (var response = web.GetResponse())
                     {
                         var contentType = response.ContentType ?? "";
                         var charset = StringHelper.FindString(ref contentType, "charset=");
