@@ -20,7 +20,7 @@ namespace ZendeRia.Tools.Translate.Core
                      // Captures a bracket group's contents after its opening quote:
                      // ["x","y","z","w"] yields x","y","z","w.
                      Regex itemReg = new Regex(@"(?<=\[\"")[^\[\]]*(?=\])");
-                     StringJoiner restText = "";
+                     string restText = "";
                      foreach (Match c in itemReg.Matches(html))
                      {
                          var item = c.Value.Split(new string[] { "\",\"" }, StringSplitOptions.None);
