@@ -20,7 +20,7 @@ namespace ZendeRia.Tools.Translate.Core
                      // Captures a bracket group's contents after its opening quote:
                      // ["x","y","z","w"] yields x","y","z","w.
                      Regex itemReg = new Regex(@"(?<=\[\"")[^\[\]]*(?=\])");
-                     string restText = "";
+                     string resText = "";
                      foreach (Match c in itemReg.Matches(html))
                      {
                          var item = c.Value.Split(new string[] { "\",\"" }, StringSplitOptions.None);
@@ -28,7 +28,7 @@ namespace ZendeRia.Tools.Translate.Core
                          // first group of any other size ends the scan.
                          if (item.Length == 4)
                          {
-                             restText += item[0];
+                             resText += item[0];
                          }
                          else
                          {
@@ -38,7 +38,7 @@ namespace ZendeRia.Tools.Translate.Core
                      }
 
                      // Called even when no group matched.
-                     if (request.OnRes != null) request.OnRes(request, restText.ToString());
+                     if (request.OnRes != null) request.OnRes(request, resText);
                  }
             });
 
